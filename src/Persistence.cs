@@ -310,15 +310,16 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
         }
 
         /// <summary>
-        /// Adapters are created, filled and then cleared of conditions; if any fill fails the whole
-        /// load fails and the flag stays false. The connection is not closed on that path.
+        /// Adapters are created, filled and then cleared of conditions; if any fill or reader fails
+        /// the whole load fails, the flag stays false and the connection is closed.
         /// </summary>
         private bool FillDataSet()
         {
             bool flag = false;
+            OleDbConnection connection = null;
             try
             {
-                OleDbConnection connection = new OleDbConnection(this.m_strConnection);
+                connection = new OleDbConnection(this.m_strConnection);
                 connection.Open();
                 this.CreateAllAdapters();
                 // Tables from an earlier fill are emptied so the readers see only rows from this
@@ -334,7 +335,6 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                     adapter.ClearAllConditions();
                 }
                 connection.Close();
-                this.m_bIsFilled = true;
                 this.m_htComponent.Clear();
                 foreach (IDataSetReader reader in this.m_arrayReader)
                 {
@@ -343,10 +343,15 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                 // Adapters are dropped after a fill, so a later SelectProperties or SetFilter
                 // starts from new adapters.
                 this.m_htAdapter.Clear();
+                this.m_bIsFilled = true;
                 flag = true;
             }
             catch (Exception exception)
             {
+                if (connection != null)
+                {
+                    connection.Close();
+                }
                 LogHelper.Log(exception + "Fail to fill dataset.");
                 flag = false;
             }
@@ -805,7 +810,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
             string queryEquip = "SELECT * FROM " + this.m_strTableName;
             if (queryField != null)
             {
-                queryEquip = queryEquip + " WHERE " + queryField;
+                queryEquip = queryEquip + " WHERE (" + queryField + ")";
             }
             string queryProperty = null;
             foreach (KeyValuePair<int, object> pair in base.m_parameterList)

@@ -52,10 +52,14 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment.Project
                 }
 
                 CustomEquipmentClassPropertyAssociation[] propertyAssociation;
-                // Links are optional. The result is not checked, and whatever array came back,
-                // including null, is stored on the class.
+                // Links are optional. A failed read leaves a partly filled array, so the class
+                // then gets no links.
                 bRet = m_customClassPropertyAssociationTableReader.ReadData(dataSet, nClassID,
                     out propertyAssociation);
+                if (!bRet)
+                {
+                    propertyAssociation = null;
+                }
 
                 if (GenerateCustomEquipmentClass(dataSet, nClassID, dropDownInfo,
                     propertyAssociation, out customEquipmentClass))

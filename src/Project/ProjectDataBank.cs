@@ -74,11 +74,10 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment.Project
 
 			// In case we use custom fields
 			// Custom Class 
-			if (m_htAdapter.Contains(EDATASETADAPTERNAME.E_COMMON))
+			if (m_htAdapter.Contains(EDATASETADAPTERNAME.E_COMMON) && !m_htAdapter.Contains(EDATASETADAPTERNAME.E_CUSTOM_CLASS))
 			{
-				// Custom class adapters are added whenever the common adapter exists.
-				// Hashtable.Add throws ArgumentException on a duplicate key, so a second call with
-				// the same table fails here.
+				// Custom class adapters are added once whenever the common adapter exists, so a
+				// second call keeps the existing set.
 				IDataSetAdapter adapter;
 
 				adapter = CreateDataSetAdapter(EDATASETADAPTERNAME.E_CUSTOM_CLASS);
@@ -93,7 +92,8 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment.Project
 
 			// Custom property adapters depend on either property data or custom classes being
 			// present, and must come after the custom class block for that check to see it.
-			if (m_htAdapter.Contains(EDATASETADAPTERNAME.E_PROPERTY) || m_htAdapter.Contains(EDATASETADAPTERNAME.E_CUSTOM_CLASS))
+			if ((m_htAdapter.Contains(EDATASETADAPTERNAME.E_PROPERTY) || m_htAdapter.Contains(EDATASETADAPTERNAME.E_CUSTOM_CLASS))
+				&& !m_htAdapter.Contains(EDATASETADAPTERNAME.E_CUSTOM_PROPERTY))
 			{
 				IDataSetAdapter adapter;
 

@@ -3,6 +3,7 @@ using System.IO;
 using BelneLia.BatchPlus;
 using BelneLia.BatchPlus.Interfaces.Equipment;
 using BelneLia.BatchPlus.Interfaces.Equipment.Project;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace BpEquipmentComponent.Tests
@@ -99,12 +100,38 @@ namespace BpEquipmentComponent.Tests
         }
 
         [Fact]
-        public void ACustomClassWithNoDropDownRowGivesNull()
+        public void ACustomClassWithNoDropDownRowGivesNullUntilTheRowIsAdded()
         {
             string strPath = TestDatabase.CreateProject(Rows + "DELETE FROM CustomEquipmentDropDown;");
             try
             {
-                Assert.Null(new EquipComponentModule().GetDataBank(strPath).GetComponents());
+                IDataBank bank = new EquipComponentModule().GetDataBank(strPath);
+                Assert.Null(bank.GetComponents());
+                Assert.Null(bank.GetComponents());
+
+                using (SqliteConnection connection = new SqliteConnection("Data Source=" + strPath))
+                {
+                    connection.Open();
+                    new SqliteCommand("INSERT INTO CustomEquipmentDropDown VALUES (200, 'Material', NULL, 'SS316');", connection).ExecuteNonQuery();
+                }
+
+                Assert.Equal(3, bank.GetComponents().Length);
+            }
+            finally
+            {
+                File.Delete(strPath);
+            }
+        }
+
+        [Fact]
+        public void AClassLinkToAMissingCustomPropertyLeavesTheClassWithoutLinks()
+        {
+            string strPath = TestDatabase.CreateProject(Rows + "INSERT INTO CustomEquipmentClassPropertyAssociation VALUES (200, 449, NULL);");
+            try
+            {
+                IComponent pool = new EquipComponentModule().GetDataBank(strPath).MoveTo(0x1a5, 2);
+
+                Assert.Null(((CustomEquipmentClass)pool.MoveTo(0x1a6).PropertyValue).propertyAssociation);
             }
             finally
             {

@@ -61,6 +61,17 @@ namespace BpEquipmentComponent.Tests
         }
 
         [Fact]
+        public void AFilterOnAPropertyValueNarrowsEveryChosenPropertyRow()
+        {
+            m_bank.SelectProperties(new[] { 7, 10 });
+            m_bank.SetFilter(new[] { 10 }, new object[] { 4000 });
+
+            IComponent component = Assert.Single(m_bank.GetComponents());
+
+            Assert.Equal(10, Assert.Single(component.GetProperties()).PropertyID);
+        }
+
+        [Fact]
         public void AFilterOnAPoolIDReadsThatPoolOnly()
         {
             m_bank.SetFilter(new[] { 0x1bc }, new object[] { 2 });
