@@ -1,6 +1,7 @@
 namespace BelneLia.BatchPlus.Interfaces.Equipment
 {
     using BelneLia.BatchPlus;
+    using BelneLia.BatchPlus.Interfaces.Equipment.Project;
     using System;
     using System.Collections;
     using System.Collections.Generic;
@@ -27,20 +28,20 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
         /// </summary>
         public override void AddFilter(int nPropertyID, object objValue)
         {
-            string str;
-            if (this.m_fieldNameMapper.GetFieldName(nPropertyID, out str))
+            string strFieldName;
+            if (this.m_fieldNameMapper.GetFieldName(nPropertyID, out strFieldName))
             {
-                KeyValuePair<string, object> pair = new KeyValuePair<string, object>(str, objValue);
+                KeyValuePair<string, object> pair = new KeyValuePair<string, object>(strFieldName, objValue);
                 base.m_parameterList.Add(pair);
             }
         }
 
         public override void AddProperty(int nPropertyID)
         {
-            string str;
-            if (this.m_fieldNameMapper.GetFieldName(nPropertyID, out str))
+            string strFieldName;
+            if (this.m_fieldNameMapper.GetFieldName(nPropertyID, out strFieldName))
             {
-                base.m_fieldList.Add(str);
+                base.m_fieldList.Add(strFieldName);
             }
         }
 
@@ -50,36 +51,36 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
         /// </summary>
         protected override OleDbCommand GenerateCmdString()
         {
-            string s = null;
-            foreach (string str2 in base.m_fieldList)
+            string strFields = null;
+            foreach (string strFieldName in base.m_fieldList)
             {
-                if (s != null)
+                if (strFields != null)
                 {
-                    s = s + ", ";
+                    strFields = strFields + ", ";
                 }
-                s = s + str2;
+                strFields = strFields + strFieldName;
             }
-            if (s == null)
+            if (strFields == null)
             {
-                s = "*";
+                strFields = "*";
             }
-            string commandText = "SELECT " + s + " FROM " + base.m_strTableName;
+            string commandText = "SELECT " + strFields + " FROM " + base.m_strTableName;
             OleDbCommand command = new OleDbCommand();
             // Placeholders are positional in OLE DB, so parameters must be added in the same order
             // as the "?" marks are appended.
             if (base.m_parameterList.Count != 0)
             {
-                string str3 = null;
+                string strCondition = null;
                 foreach (KeyValuePair<string, object> pair in base.m_parameterList)
                 {
-                    if (str3 != null)
+                    if (strCondition != null)
                     {
-                        str3 = str3 + " OR ";
+                        strCondition = strCondition + " OR ";
                     }
-                    str3 = (str3 + pair.Key) + " = ?";
+                    strCondition = (strCondition + pair.Key) + " = ?";
                     command.Parameters.Add(pair.Key, OleDbType.Variant).Value = pair.Value;
                 }
-                commandText = commandText + " WHERE " + str3;
+                commandText = commandText + " WHERE " + strCondition;
             }
             command.CommandText = commandText;
             return command;
@@ -92,7 +93,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
     /// </summary>
     public class CommonTableReader : IDataSetReader
     {
-        private BelneLia.BatchPlus.Interfaces.Equipment.Project.CustomClassTableReader m_customClassTableReader;
+        private CustomClassTableReader m_customClassTableReader;
         private IFieldNameMapper m_pNameMapper;
         private string m_strEquipIdField;
         private string m_strTableName;
@@ -102,7 +103,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
             this.m_pNameMapper = fieldNameMapper;
             this.m_strTableName = strTableName;
             this.m_strEquipIdField = strEquipIdField;
-            this.m_customClassTableReader = new BelneLia.BatchPlus.Interfaces.Equipment.Project.CustomClassTableReader("CustomEquipmentClass");
+            this.m_customClassTableReader = new CustomClassTableReader("CustomEquipmentClass");
         }
 
         /// <summary>
@@ -123,29 +124,29 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                     component = new EquipmentComponent();
                     htComponent.Add(nComponentID, component);
                 }
-                int num;
-                if (this.m_pNameMapper.GetFieldID(dataColumn.ColumnName, out num))
+                int nPropertyID;
+                if (this.m_pNameMapper.GetFieldID(dataColumn.ColumnName, out nPropertyID))
                 {
                     EquipmentProperty property;
                     // For property 0x1a6, values from 1 to 0xb6 are stored as the raw value; any
                     // other value is treated as a custom class ID and must resolve in the custom
                     // class table or the whole read throws.
-                    if (0x1a6 == num)
+                    if (0x1a6 == nPropertyID)
                     {
-                        int num2 = (int) dataRow[dataColumn.ColumnName];
-                        if ((num2 < 1) || (num2 > 0xb6))
+                        int nClassID = (int) dataRow[dataColumn.ColumnName];
+                        if ((nClassID < 1) || (nClassID > 0xb6))
                         {
-                            BelneLia.BatchPlus.Interfaces.Equipment.Project.CustomEquipmentClass class2;
-                            if (!this.m_customClassTableReader.ReadData(dataSet, num2, out class2))
+                            CustomEquipmentClass customEquipmentClass;
+                            if (!this.m_customClassTableReader.ReadData(dataSet, nClassID, out customEquipmentClass))
                             {
                                 throw new Exception("Expect to be a custom class component but no custom class info found.");
                             }
-                            property = new EquipmentProperty(num, null, class2, null);
+                            property = new EquipmentProperty(nPropertyID, null, customEquipmentClass, null);
                             component.AddProperty(property);
                             return;
                         }
                     }
-                    property = new EquipmentProperty(num, null, dataRow[dataColumn.ColumnName], null);
+                    property = new EquipmentProperty(nPropertyID, null, dataRow[dataColumn.ColumnName], null);
                     component.AddProperty(property);
                 }
             }
@@ -218,7 +219,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
         /// </summary>
         public bool ReadData(DataSet dataSet, int nPropertyID, out CustomProperty customProperty)
         {
-            bool flag = false;
+            bool bRet = false;
             customProperty = null;
             if (((nPropertyID <= 0) || (nPropertyID >= 0x1c0)) && dataSet.Tables.Contains(this.m_strTableName))
             {
@@ -245,10 +246,10 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                     // The property still counts as found even when it has no drop-down choices;
                     // strChoices is then null.
                     this.m_propertyDropDownReader.ReadData(dataSet, nPropertyID, out customProperty.strChoices);
-                    flag = true;
+                    bRet = true;
                 }
             }
-            return flag;
+            return bRet;
         }
     }
 
@@ -315,7 +316,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
         /// </summary>
         private bool FillDataSet()
         {
-            bool flag = false;
+            bool bRet = false;
             OleDbConnection connection = null;
             try
             {
@@ -344,7 +345,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                 // starts from new adapters.
                 this.m_htAdapter.Clear();
                 this.m_bIsFilled = true;
-                flag = true;
+                bRet = true;
             }
             catch (Exception exception)
             {
@@ -353,9 +354,9 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                     connection.Close();
                 }
                 LogHelper.Log(exception + "Fail to fill dataset.");
-                flag = false;
+                bRet = false;
             }
-            return flag;
+            return bRet;
         }
 
         /// <summary>
@@ -365,19 +366,19 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
         private IDataSetAdapter FindDataSetAdapter(int nPropertyID)
         {
             IDataSetAdapter adapter = null;
-            EDATASETADAPTERNAME edatasetadaptername = this.m_adapterMapper.FindAdapter(nPropertyID);
-            if (edatasetadaptername != EDATASETADAPTERNAME.E_NONE_USE)
+            EDATASETADAPTERNAME adapterName = this.m_adapterMapper.FindAdapter(nPropertyID);
+            if (adapterName != EDATASETADAPTERNAME.E_NONE_USE)
             {
-                if (!this.m_htAdapter.ContainsKey(edatasetadaptername))
+                if (!this.m_htAdapter.ContainsKey(adapterName))
                 {
-                    adapter = this.CreateDataSetAdapter(edatasetadaptername);
+                    adapter = this.CreateDataSetAdapter(adapterName);
                     if (adapter != null)
                     {
-                        this.m_htAdapter.Add(edatasetadaptername, adapter);
+                        this.m_htAdapter.Add(adapterName, adapter);
                     }
                     return adapter;
                 }
-                adapter = (IDataSetAdapter) this.m_htAdapter[edatasetadaptername];
+                adapter = (IDataSetAdapter) this.m_htAdapter[adapterName];
             }
             return adapter;
         }
@@ -397,7 +398,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                 {
                     return (IComponent) this.m_htComponent[objPropertyValue];
                 }
-                bool flag = false;
+                bool bFound = false;
                 foreach (DictionaryEntry entry in this.m_htComponent)
                 {
                     component = (IComponent) entry.Value;
@@ -406,11 +407,11 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                     // Hashtable order is unspecified, so with duplicates the match is arbitrary.
                     if ((property != null) && property.PropertyValue.Equals(objPropertyValue))
                     {
-                        flag = true;
+                        bFound = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!bFound)
                 {
                     component = null;
                 }
@@ -428,12 +429,12 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
             this.m_bIsFilled = false;
             if (nPropertyIDs != null)
             {
-                foreach (int num in nPropertyIDs)
+                foreach (int nPropertyID in nPropertyIDs)
                 {
-                    IDataSetAdapter adapter = this.FindDataSetAdapter(num);
+                    IDataSetAdapter adapter = this.FindDataSetAdapter(nPropertyID);
                     if (adapter != null)
                     {
-                        adapter.AddProperty(num);
+                        adapter.AddProperty(nPropertyID);
                     }
                 }
             }
@@ -603,19 +604,19 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
             // filters.
             if (base.m_parameterList != null)
             {
-                string str = null;
+                string strCondition = null;
                 foreach (KeyValuePair<int, object> pair in base.m_parameterList)
                 {
-                    if (str != null)
+                    if (strCondition != null)
                     {
-                        str = str + " OR ";
+                        strCondition = strCondition + " OR ";
                     }
-                    str = (str + this.m_strPoolIdField) + " = ?";
+                    strCondition = (strCondition + this.m_strPoolIdField) + " = ?";
                     command.Parameters.Add(this.m_strPoolIdField, OleDbType.Integer).Value = pair.Value;
                 }
-                if (str != null)
+                if (strCondition != null)
                 {
-                    commandText = commandText + " WHERE " + str;
+                    commandText = commandText + " WHERE " + strCondition;
                 }
             }
             command.CommandText = commandText;
@@ -651,15 +652,15 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                 };
                 ArrayList IdList = null;
                 int nPoolID = -1;
-                foreach (DataRowView view2 in view)
+                foreach (DataRowView dataRowView in view)
                 {
-                    if (nPoolID != ((int) view2[this.m_strPoolIdField]))
+                    if (nPoolID != ((int) dataRowView[this.m_strPoolIdField]))
                     {
                         this.SaveProperty(nPoolID, IdList, htComponent);
-                        nPoolID = (int) view2[this.m_strPoolIdField];
+                        nPoolID = (int) dataRowView[this.m_strPoolIdField];
                         IdList = new ArrayList();
                     }
-                    IdList.Add(view2[this.m_strEquipIdField]);
+                    IdList.Add(dataRowView[this.m_strEquipIdField]);
                 }
                 // Flushes the last group, which no change of ID follows.
                 this.SaveProperty(nPoolID, IdList, htComponent);
@@ -732,7 +733,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
         /// </summary>
         public bool ReadData(DataSet dataSet, int nEquipPropertyID, out string[] strDropDownChoices)
         {
-            bool flag = false;
+            bool bRet = false;
             strDropDownChoices = null;
             if (dataSet.Tables.Contains(this.m_strTableName))
             {
@@ -742,21 +743,21 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                 if (view.Count > 0)
                 {
                     ArrayList list = new ArrayList();
-                    foreach (DataRowView view2 in view)
+                    foreach (DataRowView dataRowView in view)
                     {
-                        if (!view2.Row.IsNull(this.m_strChoiceField))
+                        if (!dataRowView.Row.IsNull(this.m_strChoiceField))
                         {
-                            list.Add(view2.Row[this.m_strChoiceField]);
+                            list.Add(dataRowView.Row[this.m_strChoiceField]);
                         }
                     }
                     if (list.Count > 0)
                     {
                         strDropDownChoices = (string[]) list.ToArray(typeof(string));
-                        flag = true;
+                        bRet = true;
                     }
                 }
             }
-            return flag;
+            return bRet;
         }
     }
 
@@ -797,7 +798,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
         {
             string queryField = null;
             OleDbCommand command = new OleDbCommand();
-            foreach (int num in base.m_fieldList)
+            foreach (int nPropertyID in base.m_fieldList)
             {
                 if (queryField != null)
                 {
@@ -805,7 +806,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                 }
                 queryField = queryField + this.m_strPropertyIdField + " = ?";
                 OleDbParameter parameter = command.Parameters.Add(this.m_strPropertyIdField, OleDbType.Integer);
-                parameter.Value = num;
+                parameter.Value = nPropertyID;
             }
             string queryEquip = "SELECT * FROM " + this.m_strTableName;
             if (queryField != null)
@@ -893,7 +894,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                 component = new EquipmentComponent();
                 htComponent.Add(nComponentID, component);
             }
-            int num = (int) dataRow[this.m_strPropertyIdField];
+            int nPropertyID = (int) dataRow[this.m_strPropertyIdField];
             object objValue = null;
             // Text takes priority over the numeric value; a row with neither gives no property,
             // but its component is still created.
@@ -916,14 +917,14 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                 EquipmentProperty property = null;
                 // A property found in the custom table is stored as a CustomProperty carrying the
                 // value rather than as the bare value.
-                if (this.CheckPropertyName(dataSet, num, out customProperty))
+                if (this.CheckPropertyName(dataSet, nPropertyID, out customProperty))
                 {
                     customProperty.objPropertyValue = objValue;
-                    property = new EquipmentProperty(num, null, customProperty, strUOM);
+                    property = new EquipmentProperty(nPropertyID, null, customProperty, strUOM);
                 }
                 else
                 {
-                    property = new EquipmentProperty(num, null, objValue, strUOM);
+                    property = new EquipmentProperty(nPropertyID, null, objValue, strUOM);
                 }
                 component.AddProperty(property);
             }
@@ -972,19 +973,19 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
         {
             OleDbCommand selectCommand = this.GenerateCmdString();
             selectCommand.Connection = connection;
-            bool flag = false;
+            bool bRet = false;
             OleDbDataAdapter adapter = new OleDbDataAdapter(selectCommand);
             try
             {
                 adapter.Fill(dataSet, this.m_strTableName);
-                flag = true;
+                bRet = true;
             }
             catch (Exception exception)
             {
                 LogHelper.Log(exception + " Fail to fill a dataset.");
-                flag = false;
+                bRet = false;
             }
-            return flag;
+            return bRet;
         }
 
         protected abstract OleDbCommand GenerateCmdString();
