@@ -24,9 +24,9 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                 this.m_hashTable.Add(j, EDATASETADAPTERNAME.E_COMMON);
             }
             this.m_hashTable.Add(0x1bc, EDATASETADAPTERNAME.E_POOL);
-            this.m_hashTable.Add(0x1be, EDATASETADAPTERNAME.E_ASSOCIATED_EQUIPMENT);
-            this.m_hashTable.Add(0x1bd, EDATASETADAPTERNAME.E_ASSOCIATED_EQUIPMENT);
-            this.m_hashTable.Add(0x1bf, EDATASETADAPTERNAME.E_SERVER_INFO);
+            this.m_hashTable.Add((int)EnumProperties.Property_id.PROPERTYID_ASSOCIATEDEQUIPMENT_NDATAREAD, EDATASETADAPTERNAME.E_ASSOCIATED_EQUIPMENT);
+            this.m_hashTable.Add((int)EnumProperties.Property_id.PROPERTYID_ASSOCIATEDEQUIPMENT, EDATASETADAPTERNAME.E_ASSOCIATED_EQUIPMENT);
+            this.m_hashTable.Add((int)EnumProperties.Property_id.PROPERTYID_SERVERINFO, EDATASETADAPTERNAME.E_SERVER_INFO);
         }
 
         public EDATASETADAPTERNAME FindAdapter(int nPropertyID)

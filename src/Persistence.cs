@@ -131,7 +131,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                     // For property 0x1a6, values from 1 to 0xb6 are stored as the raw value; any
                     // other value is treated as a custom class ID and must resolve in the custom
                     // class table or the whole read throws.
-                    if (0x1a6 == nPropertyID)
+                    if ((int)EnumProperties.Property_id.PROPERTYID_EQUIPMENTCLASSID == nPropertyID)
                     {
                         int nClassID = (int) dataRow[dataColumn.ColumnName];
                         if ((nClassID < 1) || (nClassID > 0xb6))
@@ -221,7 +221,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
         {
             bool bRet = false;
             customProperty = null;
-            if (((nPropertyID <= 0) || (nPropertyID >= 0x1c0)) && dataSet.Tables.Contains(this.m_strTableName))
+            if (((nPropertyID <= 0) || (nPropertyID >= (int)EnumProperties.Property_id.MAX_BP_CONFIG_PROPERTYID)) && dataSet.Tables.Contains(this.m_strTableName))
             {
                 // The row filter is built from the integer ID, so no quoting is needed. If several
                 // rows match, only the first is used.
@@ -394,7 +394,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                 }
                 // 0x1a5 is looked up directly as a table key, and falls back to a linear scan. A
                 // boxed key only matches an equal value of the same type.
-                if ((nPropertyID == 0x1a5) && this.m_htComponent.ContainsKey(objPropertyValue))
+                if ((nPropertyID == (int)EnumProperties.Property_id.PROPERTYID_ACUTALEQUIPMENTID) && this.m_htComponent.ContainsKey(objPropertyValue))
                 {
                     return (IComponent) this.m_htComponent[objPropertyValue];
                 }
@@ -458,7 +458,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                 int index = -1;
                 for (int i = 0; i < length; i++)
                 {
-                    if (0x1a5 == nPropertyIDs[i])
+                    if ((int)EnumProperties.Property_id.PROPERTYID_ACUTALEQUIPMENTID == nPropertyIDs[i])
                     {
                         index = i;
                     }

@@ -18,37 +18,37 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment.Catalog
 		{
 			// Property numbers 423 to 426, 433 and 435 have no column here, so GetFieldName
 			// returns false for them.
-			m_hashtableName.Add(421, "CatalogEquipmentID");
-			m_hashtableName.Add(422, "EquipmentClassID");
-			m_hashtableName.Add(427, "CatalogEquipmentName");
-			m_hashtableName.Add(428, "Manufacturer");
-			m_hashtableName.Add(429, "SerialNumber");
-			m_hashtableName.Add(430, "ModelNumber");
-			m_hashtableName.Add(431, "Description");
-			m_hashtableName.Add(432, "SafetyNote");
-			m_hashtableName.Add(434, "Comments");
-			m_hashtableName.Add(436, "MinimumDesignPressure");
-			m_hashtableName.Add(437, "MaximumDesignPressure");
-			m_hashtableName.Add(438, "MinimumDesignTemperature");
-			m_hashtableName.Add(439, "MaximumDesignTemperature");
-			m_hashtableName.Add(440, "PressureUOM");
-			m_hashtableName.Add(441, "TemperatureUOM");
+			m_hashtableName.Add((int)EnumProperties.Property_id.PROPERTYID_ACUTALEQUIPMENTID, "CatalogEquipmentID");
+			m_hashtableName.Add((int)EnumProperties.Property_id.PROPERTYID_EQUIPMENTCLASSID, "EquipmentClassID");
+			m_hashtableName.Add((int)EnumProperties.Property_id.PROPERTYID_TAGNAME, "CatalogEquipmentName");
+			m_hashtableName.Add((int)EnumProperties.Property_id.PROPERTYID_MANUFACTURER, "Manufacturer");
+			m_hashtableName.Add((int)EnumProperties.Property_id.PROPERTYID_SERIALNUMBER, "SerialNumber");
+			m_hashtableName.Add((int)EnumProperties.Property_id.PROPERTYID_MODELNUMBER, "ModelNumber");
+			m_hashtableName.Add((int)EnumProperties.Property_id.PROPERTYID_DESCRIPTION, "Description");
+			m_hashtableName.Add((int)EnumProperties.Property_id.PROPERTYID_SAFETYNOTE, "SafetyNote");
+			m_hashtableName.Add((int)EnumProperties.Property_id.PROPERTYID_COMMENTS, "Comments");
+			m_hashtableName.Add((int)EnumProperties.Property_id.PROPERTYID_MINDP, "MinimumDesignPressure");
+			m_hashtableName.Add((int)EnumProperties.Property_id.PROPERTYID_MAXDP, "MaximumDesignPressure");
+			m_hashtableName.Add((int)EnumProperties.Property_id.PROPERTYID_MINDT, "MinimumDesignTemperature");
+			m_hashtableName.Add((int)EnumProperties.Property_id.PROPERTYID_MAXDT, "MaximumDesignTemperature");
+			m_hashtableName.Add((int)EnumProperties.Property_id.PROPERTYID_PRESSUREUOM, "PressureUOM");
+			m_hashtableName.Add((int)EnumProperties.Property_id.PROPERTYID_TEMPERATUREUOM, "TemperatureUOM");
 
-			m_hashtableID.Add("CatalogEquipmentID", 421);
-			m_hashtableID.Add("EquipmentClassID", 422);
-			m_hashtableID.Add("CatalogEquipmentName", 427);
-			m_hashtableID.Add("Manufacturer", 428);
-			m_hashtableID.Add("SerialNumber", 429);
-			m_hashtableID.Add("ModelNumber", 430);
-			m_hashtableID.Add("Description", 431);
-			m_hashtableID.Add("SafetyNote", 432);
-			m_hashtableID.Add("Comments", 434);
-			m_hashtableID.Add("MinimumDesignPressure", 436);
-			m_hashtableID.Add("MaximumDesignPressure", 437);
-			m_hashtableID.Add("MinimumDesignTemperature", 438);
-			m_hashtableID.Add("MaximumDesignTemperature", 439);
-			m_hashtableID.Add("PressureUOM", 440);
-			m_hashtableID.Add("TemperatureUOM", 441);
+			m_hashtableID.Add("CatalogEquipmentID", (int)EnumProperties.Property_id.PROPERTYID_ACUTALEQUIPMENTID);
+			m_hashtableID.Add("EquipmentClassID", (int)EnumProperties.Property_id.PROPERTYID_EQUIPMENTCLASSID);
+			m_hashtableID.Add("CatalogEquipmentName", (int)EnumProperties.Property_id.PROPERTYID_TAGNAME);
+			m_hashtableID.Add("Manufacturer", (int)EnumProperties.Property_id.PROPERTYID_MANUFACTURER);
+			m_hashtableID.Add("SerialNumber", (int)EnumProperties.Property_id.PROPERTYID_SERIALNUMBER);
+			m_hashtableID.Add("ModelNumber", (int)EnumProperties.Property_id.PROPERTYID_MODELNUMBER);
+			m_hashtableID.Add("Description", (int)EnumProperties.Property_id.PROPERTYID_DESCRIPTION);
+			m_hashtableID.Add("SafetyNote", (int)EnumProperties.Property_id.PROPERTYID_SAFETYNOTE);
+			m_hashtableID.Add("Comments", (int)EnumProperties.Property_id.PROPERTYID_COMMENTS);
+			m_hashtableID.Add("MinimumDesignPressure", (int)EnumProperties.Property_id.PROPERTYID_MINDP);
+			m_hashtableID.Add("MaximumDesignPressure", (int)EnumProperties.Property_id.PROPERTYID_MAXDP);
+			m_hashtableID.Add("MinimumDesignTemperature", (int)EnumProperties.Property_id.PROPERTYID_MINDT);
+			m_hashtableID.Add("MaximumDesignTemperature", (int)EnumProperties.Property_id.PROPERTYID_MAXDT);
+			m_hashtableID.Add("PressureUOM", (int)EnumProperties.Property_id.PROPERTYID_PRESSUREUOM);
+			m_hashtableID.Add("TemperatureUOM", (int)EnumProperties.Property_id.PROPERTYID_TEMPERATUREUOM);
 		}
 
 		/// <summary>
