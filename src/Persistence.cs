@@ -279,8 +279,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
             ArrayList list = new ArrayList();
             foreach (DictionaryEntry entry in this.m_htComponent)
             {
-                IComponent component = (IComponent) entry.Value;
-                list.Add(component);
+                list.Add(entry.Value);
             }
             if (list.Count > 0)
             {
@@ -503,8 +502,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
             ArrayList list = new ArrayList();
             foreach (DictionaryEntry entry in this.m_htProperty)
             {
-                IProperty property = (IProperty) entry.Value;
-                list.Add(property);
+                list.Add(entry.Value);
             }
             if (list.Count > 0)
             {
@@ -805,8 +803,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                     queryField = queryField + " OR ";
                 }
                 queryField = queryField + this.m_strPropertyIdField + " = ?";
-                OleDbParameter parameter = command.Parameters.Add(this.m_strPropertyIdField, OleDbType.Integer);
-                parameter.Value = nPropertyID;
+                command.Parameters.Add(this.m_strPropertyIdField, OleDbType.Integer).Value = nPropertyID;
             }
             string queryEquip = "SELECT * FROM " + this.m_strTableName;
             if (queryField != null)
@@ -832,10 +829,8 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                     propertyQueryField = this.m_strValueField;
                 }
                 queryProperty = queryProperty + "(" + this.m_strPropertyIdField + " = ? AND " + propertyQueryField + "= ?)";
-                OleDbParameter parameter2 = command.Parameters.Add(this.m_strPropertyIdField, OleDbType.Integer);
-                parameter2.Value = pair.Key;
-                OleDbParameter parameter = command.Parameters.Add(propertyQueryField, OleDbType.Variant);
-                parameter.Value = pair.Value;
+                command.Parameters.Add(this.m_strPropertyIdField, OleDbType.Integer).Value = pair.Key;
+                command.Parameters.Add(propertyQueryField, OleDbType.Variant).Value = pair.Value;
             }
             if (queryProperty != null)
             {
@@ -873,13 +868,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
 
         private bool CheckPropertyName(DataSet dataSet, int nPropertyID, out CustomProperty customProperty)
         {
-            bool flag = false;
-            customProperty = null;
-            if (this.m_customPropertyReader.ReadData(dataSet, nPropertyID, out customProperty))
-            {
-                flag = true;
-            }
-            return flag;
+            return this.m_customPropertyReader.ReadData(dataSet, nPropertyID, out customProperty);
         }
 
         private void GenerateProperty(DataSet dataSet, int nComponentID, DataRow dataRow, Hashtable htComponent)

@@ -74,8 +74,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment.Catalog
 			switch (adapterName)
 			{
 			case EDATASETADAPTERNAME.E_COMMON:
-				IFieldNameMapper mapper = new CatalogCommonNameMapper();
-				adapter = new CommonTableAdapter("CatalogEquipmentCommon", mapper);
+				adapter = new CommonTableAdapter("CatalogEquipmentCommon", new CatalogCommonNameMapper());
 				break;
 
 			case EDATASETADAPTERNAME.E_PROPERTY:

@@ -26,7 +26,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment.Project
         {
             KeyValuePair<int, object> element = new KeyValuePair<int, object>(nPropertyID, objValue);
 
-            m_parameterList.Add((object)element);
+            m_parameterList.Add(element);
         }
 
         public override void AddProperty(int nPropertyID)

@@ -124,8 +124,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment.Project
 			switch (adapterName)
 			{
 			case EDATASETADAPTERNAME.E_COMMON:
-				IFieldNameMapper mapper = new ProjectCommonNameMapper();
-				adapter = new CommonTableAdapter("ActualEquipmentCommon", mapper);
+				adapter = new CommonTableAdapter("ActualEquipmentCommon", new ProjectCommonNameMapper());
 				break;
 
 			case EDATASETADAPTERNAME.E_PROPERTY:
