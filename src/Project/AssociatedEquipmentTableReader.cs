@@ -12,13 +12,13 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment.Project
     public class AssociatedEquipmentTableReader : IDataSetReader
     {
         private string m_strTableName;
-        private string m_strAcutalIdField;
+        private string m_strActualIdField;
         private string m_strAssociatedIdField;
 
         public AssociatedEquipmentTableReader(string strTableName, string strActualIdField, string strAssociatedIdField)
         {
             m_strTableName = strTableName;
-            m_strAcutalIdField = strActualIdField;
+            m_strActualIdField = strActualIdField;
             m_strAssociatedIdField = strAssociatedIdField;
         }
 
@@ -30,7 +30,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment.Project
                 // Sorting puts all rows of one actual id next to each other, so a change of id
                 // marks the end of a group. Without the sort, one id could be split into several
                 // groups, and each group would add its own property.
-                dataView.Sort = m_strAcutalIdField;
+                dataView.Sort = m_strActualIdField;
                 ArrayList associatedIdList = null;
 
                 // -1 means no group is open yet. SaveProperty ignores -1, so the first change of
@@ -38,10 +38,10 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment.Project
                 int nCurrentIdInList = -1;
                 foreach (DataRowView dataRowView in dataView)
                 {
-                    if (nCurrentIdInList != (Int32)dataRowView[m_strAcutalIdField])
+                    if (nCurrentIdInList != (Int32)dataRowView[m_strActualIdField])
                     {
                         SaveProperty(nCurrentIdInList, associatedIdList, htComponent);
-                        nCurrentIdInList = (Int32)dataRowView[m_strAcutalIdField];
+                        nCurrentIdInList = (Int32)dataRowView[m_strActualIdField];
                         associatedIdList = new ArrayList();
                     }
                     associatedIdList.Add(dataRowView[m_strAssociatedIdField]);

@@ -63,7 +63,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment.Project
 				adapter = CreateDataSetAdapter(EDATASETADAPTERNAME.E_POOL);
 				m_htAdapter.Add(EDATASETADAPTERNAME.E_POOL, adapter);
 
-				// Associated equiment 
+				// Associated equipment 
 				adapter = CreateDataSetAdapter(EDATASETADAPTERNAME.E_ASSOCIATED_EQUIPMENT);
 				m_htAdapter.Add(EDATASETADAPTERNAME.E_ASSOCIATED_EQUIPMENT, adapter);
 
