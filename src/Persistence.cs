@@ -32,7 +32,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
             if (this.m_fieldNameMapper.GetFieldName(nPropertyID, out strFieldName))
             {
                 KeyValuePair<string, object> pair = new KeyValuePair<string, object>(strFieldName, objValue);
-                base.m_parameterList.Add(pair);
+                this.m_parameterList.Add(pair);
             }
         }
 
@@ -41,7 +41,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
             string strFieldName;
             if (this.m_fieldNameMapper.GetFieldName(nPropertyID, out strFieldName))
             {
-                base.m_fieldList.Add(strFieldName);
+                this.m_fieldList.Add(strFieldName);
             }
         }
 
@@ -52,7 +52,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
         protected override OleDbCommand GenerateCmdString()
         {
             string strFields = null;
-            foreach (string strFieldName in base.m_fieldList)
+            foreach (string strFieldName in this.m_fieldList)
             {
                 if (strFields != null)
                 {
@@ -64,14 +64,14 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
             {
                 strFields = "*";
             }
-            string commandText = "SELECT " + strFields + " FROM " + base.m_strTableName;
+            string commandText = "SELECT " + strFields + " FROM " + this.m_strTableName;
             OleDbCommand command = new OleDbCommand();
             // Placeholders are positional in OLE DB, so parameters must be added in the same order
             // as the "?" marks are appended.
-            if (base.m_parameterList.Count != 0)
+            if (this.m_parameterList.Count != 0)
             {
                 string strCondition = null;
-                foreach (KeyValuePair<string, object> pair in base.m_parameterList)
+                foreach (KeyValuePair<string, object> pair in this.m_parameterList)
                 {
                     if (strCondition != null)
                     {
@@ -587,7 +587,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
         public override void AddFilter(int nPropertyID, object objValue)
         {
             KeyValuePair<int, object> pair = new KeyValuePair<int, object>(nPropertyID, objValue);
-            base.m_parameterList.Add(pair);
+            this.m_parameterList.Add(pair);
         }
 
         public override void AddProperty(int nPropertyID)
@@ -600,10 +600,10 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
             string commandText = "SELECT * FROM " + this.m_strTableName;
             // The list is never null, so the WHERE clause is left out only when there are no
             // filters.
-            if (base.m_parameterList != null)
+            if (this.m_parameterList != null)
             {
                 string strCondition = null;
-                foreach (KeyValuePair<int, object> pair in base.m_parameterList)
+                foreach (KeyValuePair<int, object> pair in this.m_parameterList)
                 {
                     if (strCondition != null)
                     {
@@ -778,12 +778,12 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
         public override void AddFilter(int nPropertyID, object objValue)
         {
             KeyValuePair<int, object> pair = new KeyValuePair<int, object>(nPropertyID, objValue);
-            base.m_parameterList.Add(pair);
+            this.m_parameterList.Add(pair);
         }
 
         public override void AddProperty(int nPropertyID)
         {
-            base.m_fieldList.Add(nPropertyID);
+            this.m_fieldList.Add(nPropertyID);
         }
 
         /// <summary>
@@ -796,7 +796,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
         {
             string queryField = null;
             OleDbCommand command = new OleDbCommand();
-            foreach (int nPropertyID in base.m_fieldList)
+            foreach (int nPropertyID in this.m_fieldList)
             {
                 if (queryField != null)
                 {
@@ -811,7 +811,7 @@ namespace BelneLia.BatchPlus.Interfaces.Equipment
                 queryEquip = queryEquip + " WHERE (" + queryField + ")";
             }
             string queryProperty = null;
-            foreach (KeyValuePair<int, object> pair in base.m_parameterList)
+            foreach (KeyValuePair<int, object> pair in this.m_parameterList)
             {
                 if (queryProperty != null)
                 {
